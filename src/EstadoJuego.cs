@@ -1,0 +1,8 @@
+/*
+ * Whether the race runs or is paused.
+ */
+public enum EstadoJuego
+{
+    Activo,
+    EnPausa
+}

@@ -1,0 +1,19 @@
+// Stand-in for Unity's Vector2.
+namespace UnityEngine
+{
+    public struct Vector2
+    {
+        public float x, y;
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        public override string ToString()
+        {
+            return $"({x}, {y})";
+        }
+    }
+}
