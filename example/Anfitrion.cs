@@ -19,7 +19,7 @@ public static class Anfitrion
 {
     private static readonly Color gris = new Color(0.5f, 0.5f, 0.5f);
 
-    /// <summary>Starts the game afresh: empty engine, managers object, then the title scene is loaded.</summary>
+    /// <summary>Starts the game afresh: empty engine and managers object; the first frame loads the title.</summary>
     public static void iniciar()
     {
         Engine.Reset();
@@ -42,7 +42,6 @@ public static class Anfitrion
             estilos.listaEstilosJugador.Add(new EstiloJugador { listaMateriales = { new Material { name = "Estilo-" + i } } });
         }
         SceneManager.LoadScene(Escenas.titulo);
-        Engine.Frame();
     }
 
     public static void construirEscena(string escena)
