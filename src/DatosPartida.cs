@@ -20,6 +20,7 @@ public class DatosPartida : MonoBehaviour
     public GameObject prefabPista;
     public GameObject prefabObjetos;
     public int indicePista;
+    public string codigoPistaMultijugador = "R-001";
     public int indiceDesafio;
     public int indiceMaterialJugadorH1;
     public int totalVueltas;

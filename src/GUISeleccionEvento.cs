@@ -10,6 +10,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -348,16 +349,17 @@ public class GUISeleccionEvento : MonoBehaviour
 
     /// <summary>
     /// Parses a color written as three numbers joined by hyphens; each goes straight into Color,
-    /// whose nominal range is 0 to 1, so "1-0.5-0" gives Color(1, 0.5, 0) with full alpha. Because
+    /// whose nominal range is 0 to 1, so "1-0.5-0" gives Color(1, 0.5, 0) with full alpha, with the
+    /// dot as decimal point whatever the device's locale. Because
     /// the hyphen is the separator, no component can be written as negative, and fewer than three
     /// parts or a non-number throws.
     /// </summary>
     private Color obtenerColor(string strColor)
     {
         string[] strNumerosColor = strColor.Split('-');
-        float r = float.Parse(strNumerosColor[0]);
-        float g = float.Parse(strNumerosColor[1]);
-        float b = float.Parse(strNumerosColor[2]);
+        float r = float.Parse(strNumerosColor[0], CultureInfo.InvariantCulture);
+        float g = float.Parse(strNumerosColor[1], CultureInfo.InvariantCulture);
+        float b = float.Parse(strNumerosColor[2], CultureInfo.InvariantCulture);
         Color c = new Color(r, g, b);
         return c;
     }

@@ -45,8 +45,9 @@ public class GUISeleccionNivelMulti : MonoBehaviour {
     private AdministradorSonidos administradorSonidos;
 
     /// <summary>
-    /// Defaults used if play is pressed before any track button is clicked. codigoObjetos is always
-    /// rebuilt from the slider in btnJugar, so its initial value is overwritten there.
+    /// Defaults used if play is pressed before any track button is clicked; Start replaces
+    /// codigoPista with the code stored beside the track index. codigoObjetos is always rebuilt
+    /// from the slider in btnJugar, so its initial value is overwritten there.
     /// </summary>
     private string codigoPista = "R-001";
     private string codigoObjetos = "R-001-Obj-001";
@@ -64,7 +65,8 @@ public class GUISeleccionNivelMulti : MonoBehaviour {
         administradorBusquedas = GameObject.Find("AdministradorBusquedas").GetComponent<AdministradorBusquedas>();
         administradorSonidos = administradorBusquedas.getAdministradorSonidos().GetComponent<AdministradorSonidos>();
         indicePista = DatosPartida.instancia.indicePista;
-        // Loaded from DatosPartida.indiceDesafio and written back unchanged in btnJugar. The
+        codigoPista = DatosPartida.instancia.codigoPistaMultijugador;
+        // Loaded from DatosPartida.indiceDesafio; btnJugar stores the challenge chosen here. The
         // challenge highlight uses indiceDesafio instead, which Start leaves at 0.
         indiceObjetos = DatosPartida.instancia.indiceDesafio;
 
@@ -118,9 +120,8 @@ public class GUISeleccionNivelMulti : MonoBehaviour {
 
     public void btnJugar() {
         DatosPartida.instancia.indicePista = this.indicePista;
-        // DatosPartida.indiceDesafio receives indiceObjetos, the value read in Start, not the
-        // challenge index chosen on this screen.
-        DatosPartida.instancia.indiceDesafio = this.indiceObjetos;
+        DatosPartida.instancia.codigoPistaMultijugador = this.codigoPista;
+        DatosPartida.instancia.indiceDesafio = this.indiceDesafio;
         // Builds the objects code from the track code and the slider value padded to three digits.
         // Track R-001 with the slider at 3 gives R-001-Obj-003. A fractional slider value is
         // rounded by the format.

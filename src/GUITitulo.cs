@@ -254,6 +254,9 @@ public class GUITitulo : MonoBehaviour
     {
         DatosPartida.instancia.tipoPartida = ETipoPartida.multijugador;
         DatosPartida.instancia.modoJuego = EModoJuego.carrera;
+        DatosPartida.instancia.eventoPatrocinado = false;
+        DatosPartida.instancia.codigoEvento = string.Empty;
+        DatosPartida.instancia.urlImagenPatrocinador = string.Empty;
         DatosPartida.instancia.incrementarDificultadSegunTiempo = false;
         DatosPartida.instancia.utilizarJugadoresPC = true;
         DatosPartida.instancia.utilizarGamePad = true;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -107,6 +108,21 @@ public class PruebasPantallas
 
         Escena.iniciar("btnJugarEventoPatrocinado", "btnVolver");
         Assert.Equal("Titulo", Application.loadedLevelName);
+
+        CultureInfo anterior = CultureInfo.CurrentCulture;
+        CultureInfo cultura = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        cultura.NumberFormat.NumberDecimalSeparator = ",";
+        cultura.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = cultura;
+        try
+        {
+            Escena.iniciar("btnJugarEventoPatrocinado", "btnJugarEventoPatrocinado BtnJugar-0");
+            Assert.Equal(new Color(1f, 0.5f, 0f), datos.colorPatrocinador1);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = anterior;
+        }
     }
 
     [Fact]
@@ -159,6 +175,11 @@ public class PruebasPantallas
         Assert.Equal(objetivo, datos.tipoObjetivo);
         Assert.Equal(2, datos.indicePista);
         Assert.Equal("Juego", Application.loadedLevelName);
+
+        Anfitrion.ejecutar("cargar Titulo");
+        Anfitrion.ejecutar("btnJugarMultijugador");
+        Anfitrion.ejecutar("btnJugar");
+        Assert.Equal("R-003", datos.codigoPista);
     }
 
     [Fact]

@@ -70,6 +70,11 @@ public class PruebasTitulo
         Assert.Equal(ETipoPartida.multijugador, datos.tipoPartida);
         Assert.True(datos.utilizarGamePad);
         Assert.Equal("SeleccionNivelMulti", Application.loadedLevelName);
+
+        Escena.iniciar("btnJugarEventoPatrocinado", "btnJugarEventoPatrocinado BtnJugar-0", "cargar Titulo", "btnJugarMultijugador");
+        Assert.False(datos.eventoPatrocinado);
+        Assert.Equal(string.Empty, datos.codigoEvento);
+        Assert.Equal(string.Empty, datos.urlImagenPatrocinador);
     }
 
     [Fact]
