@@ -68,7 +68,7 @@ public class GUISeleccionEvento : MonoBehaviour
             arrPanelEventoPatrocinado[i].gameObject.SetActive(false);
         }
 
-        lblTitulo.GetComponent<Text>().text = AdministradorStrings.instancia.estructLenguaje.sponsoredEvents;
+        lblTitulo.text = AdministradorStrings.instancia.estructLenguaje.sponsoredEvents;
         lblPublicos.text = AdministradorStrings.instancia.estructLenguaje.publicEvents;
         lblPrivados.text = AdministradorStrings.instancia.estructLenguaje.privateEvents;
     }

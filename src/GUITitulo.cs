@@ -101,13 +101,13 @@ public class GUITitulo : MonoBehaviour
         // including other desktop systems, gets the mobile panel.
         if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
         {
-            panelBotonesPC.gameObject.SetActive(true);
-            panelBotonesMobil.gameObject.SetActive(false);
+            panelBotonesPC.SetActive(true);
+            panelBotonesMobil.SetActive(false);
         }
         else
         {
-            panelBotonesPC.gameObject.SetActive(false);
-            panelBotonesMobil.gameObject.SetActive(true);
+            panelBotonesPC.SetActive(false);
+            panelBotonesMobil.SetActive(true);
         }
     }
 

@@ -12,7 +12,6 @@ namespace UnityEngine
         private bool activo = true;
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeSelf => activo;
         public bool activeInHierarchy => activo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
