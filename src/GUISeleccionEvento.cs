@@ -360,8 +360,7 @@ public class GUISeleccionEvento : MonoBehaviour
         float r = float.Parse(strNumerosColor[0], CultureInfo.InvariantCulture);
         float g = float.Parse(strNumerosColor[1], CultureInfo.InvariantCulture);
         float b = float.Parse(strNumerosColor[2], CultureInfo.InvariantCulture);
-        Color c = new Color(r, g, b);
-        return c;
+        return new Color(r, g, b);
     }
 
     /// <summary>

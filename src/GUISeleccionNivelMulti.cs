@@ -283,8 +283,7 @@ public class GUISeleccionNivelMulti : MonoBehaviour {
         // Returns the integer after the first '-' and ignores any later parts, so X-3-b gives 3. A
         // name without a '-', or without a number in that position, throws.
         string[] arrDatos = nombre.Split('-');
-        int indice = Convert.ToInt32(arrDatos[1]);
-        return indice;
+        return Convert.ToInt32(arrDatos[1]);
     }
 
 }
