@@ -36,8 +36,8 @@ public class BtnDesafio : MonoBehaviour {
     void Start() {
         // The name must hold a '-' followed by a zero-based integer. A name like X-2 gives index
         // 2, shown as level 3. A name without a '-', or with a non-numeric part after it, throws.
-        string[] tempArray = gameObject.name.Split('-');
-        int indice = Convert.ToInt32(tempArray[1]);
+        string[] arrDatos = gameObject.name.Split('-');
+        int indice = Convert.ToInt32(arrDatos[1]);
         indice += 1;
 
         this.lblNivel.text = AdministradorStrings.instancia.estructLenguaje.level + " " + indice.ToString();

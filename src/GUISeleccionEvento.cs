@@ -403,11 +403,11 @@ public class GUISeleccionEvento : MonoBehaviour
     public List<string> generarListaCodigosDificultad(string codigos)
     {
         List<string> lista = new List<string>();
-        string[] separador = codigos.Split(',');
+        string[] arrCodigos = codigos.Split(',');
 
-        for (int i = 0; i < separador.Length; i++)
+        for (int i = 0; i < arrCodigos.Length; i++)
         {
-            string codigo = separador[i].Trim();
+            string codigo = arrCodigos[i].Trim();
             lista.Add(codigo);
         }
 
