@@ -52,7 +52,6 @@ public class GUISeleccionNivelMulti : MonoBehaviour {
     private string codigoPista = "R-001";
     private string codigoObjetos = "R-001-Obj-001";
     private int indicePista;
-    private int indiceObjetos;
     private int indiceDesafio;
     /// <summary>
     /// Until a challenge button is clicked, these keep their enum default values.
@@ -66,9 +65,6 @@ public class GUISeleccionNivelMulti : MonoBehaviour {
         administradorSonidos = administradorBusquedas.getAdministradorSonidos().GetComponent<AdministradorSonidos>();
         indicePista = DatosPartida.instancia.indicePista;
         codigoPista = DatosPartida.instancia.codigoPistaMultijugador;
-        // Loaded from DatosPartida.indiceDesafio; btnJugar stores the challenge chosen here. The
-        // challenge highlight uses indiceDesafio instead, which Start leaves at 0.
-        indiceObjetos = DatosPartida.instancia.indiceDesafio;
 
         //Carrera
         this.arrBtnsPista = new Button[this.contenedorPistas.transform.childCount];
