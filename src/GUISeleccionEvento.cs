@@ -350,9 +350,8 @@ public class GUISeleccionEvento : MonoBehaviour
     /// <summary>
     /// Parses a color written as three numbers joined by hyphens; each goes straight into Color,
     /// whose nominal range is 0 to 1, so "1-0.5-0" gives Color(1, 0.5, 0) with full alpha, with the
-    /// dot as decimal point whatever the device's locale. Because
-    /// the hyphen is the separator, no component can be written as negative, and fewer than three
-    /// parts or a non-number throws.
+    /// dot as decimal point whatever the device's locale. Because the hyphen is the separator, no
+    /// component can be written as negative, and fewer than three parts or a non-number throws.
     /// </summary>
     private Color obtenerColor(string strColor)
     {
